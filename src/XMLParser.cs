@@ -1,0 +1,162 @@
+using System;
+
+using System.Xml;
+using System.Collections;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.WindowsCE.Forms;
+using System.IO;
+
+namespace PocketConverter
+
+{
+    /// <summary>
+    /// Loads convert.xml once. The root's children are scales carrying a "type" attribute. Their
+    /// children are units carrying a "name" attribute and child elements such as offset, ratio and
+    /// symbol.
+    /// </summary>
+    public class XmlParser
+    {
+
+        private XmlDocument xDoc;
+        private  String[] scaleArray;
+        private String[] unitArray;
+        Hashtable HTunits;
+        XmlNodeList unitsNodes;
+
+        public XmlParser()
+        {
+            // The executing assembly's CodeBase folder is used so that convert.xml is found next
+            // to the program.
+            string NowDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+
+            XmlTextReader reader = new XmlTextReader(File.OpenText(NowDir + "\\convert.xml"));
+            // A null resolver stops the reader from fetching external DTDs or entities the file
+            // refers to.
+            reader.XmlResolver = null;
+            xDoc = new XmlDocument();
+            xDoc.Load(reader);
+            
+            reader.Close();
+        }
+
+        /// <summary>
+        /// Must be called before getUnits, getUnitValues or convert, because it builds the
+        /// type-to-units table they read. Every child of the root needs a "type" attribute. A
+        /// repeated type makes Hashtable.Add throw.
+        /// </summary>
+        public String[] getScale()
+        {
+           
+            XmlNodeList scalesNodes = xDoc.DocumentElement.ChildNodes;
+            
+            scaleArray = new String[scalesNodes.Count];
+
+            int counter = 0;
+            HTunits = new Hashtable();
+
+            foreach (XmlNode scaleNode in scalesNodes)
+            {
+                XmlAttributeCollection nodeAttrCol = scaleNode.Attributes;
+                scaleArray.SetValue(nodeAttrCol["type"].Value,counter);
+                HTunits.Add(nodeAttrCol["type"].Value, scaleNode.ChildNodes);
+             counter++;
+            }
+
+            return scaleArray;
+        
+        
+        }
+
+
+
+
+
+        /// <summary>
+        /// scaleNode must be a type returned by getScale. Otherwise the lookup yields null and
+        /// Count throws.
+        /// </summary>
+        public String[] getUnits(String scaleNode)
+        {
+            
+            unitsNodes = (XmlNodeList)HTunits[scaleNode];
+            
+            unitArray = new String[unitsNodes.Count];
+            int counter = 0;
+
+                   
+            foreach (XmlNode unitNode in unitsNodes)
+            {
+                   
+                XmlAttributeCollection nodeAttrCol = unitNode.Attributes;
+               
+                unitArray.SetValue(nodeAttrCol["name"].Value, counter);
+                counter++;
+            }
+            return unitArray;
+        }
+
+        /// <summary>
+        /// Returns the text of the first child element named valueType under the first unit with a
+        /// matching name, or "" if none is found. Every unit needs a "name" attribute.
+        /// </summary>
+        public String getUnitValues(String unitIn, String scale, String valueType)//valuetype is the type of unit value either symbol, ratio or offset
+        {
+            
+                      String returnVal = "";
+            XmlNodeList scaleXKids = (XmlNodeList)HTunits[scale];
+                     
+            foreach (XmlNode scaleKidN in scaleXKids)
+            {
+                 XmlAttributeCollection sKidNAtList = scaleKidN.Attributes;
+                     
+                if (scaleKidN.Attributes["name"].Value == unitIn)
+                {
+                         
+                XmlNodeList unitKids = scaleKidN.ChildNodes;
+                 
+                    foreach (XmlNode unitKid in unitKids)
+                    {
+                               
+                        if (unitKid.LocalName == valueType)
+                        {
+                            returnVal = unitKid.InnerText;
+                            return returnVal;
+                        }
+                    }
+                }
+            }
+                    return returnVal;
+                
+
+            }
+
+
+                /// <summary>
+                /// Linear conversion through a base value: (X − fromOffset) / fromRatio, then ×
+                /// toRatio + toOffset. With units of ratio 1, offset 0 and ratio 1.8, offset 32,
+                /// 100 gives 100 / 1 × 1.8 + 32 = 212. A missing offset or ratio gives "", which
+                /// makes Double.Parse throw. A zero fromRatio gives Infinity or NaN instead of an
+                /// exception.
+                /// </summary>
+                public String convert(double X, String unitIn, String unitOut, String scale)
+                {
+                   
+                    Double fromOffset = Double.Parse(getUnitValues(unitIn, scale, "offset"));
+                    Double fromRatio = Double.Parse(getUnitValues(unitIn, scale, "ratio"));
+
+                    Double toOffset = Double.Parse(getUnitValues(unitOut, scale, "offset"));
+                    Double toRatio = Double.Parse(getUnitValues(unitOut, scale, "ratio"));
+
+                    String Y_symbol = getUnitValues(unitOut, scale, "symbol");
+
+              
+                    double Y = ((X - fromOffset) / fromRatio * toRatio) + toOffset;
+                    String aString = Y.ToString("G") + " " + Y_symbol;
+                
+                    
+             return aString;
+                }
+
+                }
+}
