@@ -26,11 +26,11 @@ namespace PocketConverter
 
         public XmlParser()
         {
-            // The executing assembly's CodeBase folder is used so that convert.xml is found next
-            // to the program.
-            string NowDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            // The executing assembly's folder (its Location) is used so that convert.xml is found
+            // next to the program.
+            string NowDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
-            XmlTextReader reader = new XmlTextReader(File.OpenText(NowDir + "\\convert.xml"));
+            XmlTextReader reader = new XmlTextReader(File.OpenText(Path.Combine(NowDir, "convert.xml")));
             // A null resolver stops the reader from fetching external DTDs or entities the file
             // refers to.
             reader.XmlResolver = null;
