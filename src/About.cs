@@ -39,7 +39,7 @@ namespace PocketConverter
 
           
             lbAbout.Bounds = new Rectangle(8, 8, 200, 200);
-            lbVersion.Bounds = new Rectangle(8, 8210, 200, 200);
+            lbVersion.Bounds = new Rectangle(8, 210, 200, 200);
       
             lbAbout.Text = "PConvert \r\nCreated by Alex Doe, Sam Roe and Kim Poe \r\nemail contact@converter.example \r\nhttp://converter.example";
             lbVersion.Text = "V:" + versionMajor + "." + versionMinor + "\r\n" + "Build: " + versionBuild;
