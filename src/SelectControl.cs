@@ -87,6 +87,7 @@ namespace PocketConverter
             lbError = new System.Windows.Forms.Label();
             lbError.Location = new System.Drawing.Point(8, 90);
             lbError.Size = new System.Drawing.Size(200, 20);
+            panel.Controls.Add(lbFrom);
             panel.Controls.Add(lbError);
 
         }
