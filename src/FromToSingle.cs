@@ -121,10 +121,10 @@ namespace PocketConverter
         private void btConvert_Click(object sender, EventArgs e)
         {
            // Any exception from the conversion, such as a unit whose offset or ratio is missing,
-           // leaves the previous result unchanged.
+           // clears the result, so the previous one is not shown as its answer.
            try{ tbTo.Text = selCon.convert(cbTo.Text);
            }
-            catch{}
+            catch{ tbTo.Text = ""; }
         }
 
         /// <summary>

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.WindowsCE.Forms;
 using System.IO;
+using System.Globalization;
 
 namespace PocketConverter
 
@@ -35,9 +36,8 @@ namespace PocketConverter
             // refers to.
             reader.XmlResolver = null;
             xDoc = new XmlDocument();
-            xDoc.Load(reader);
-            
-            reader.Close();
+            try { xDoc.Load(reader); }
+            finally { reader.Close(); }
         }
 
         /// <summary>
@@ -142,11 +142,11 @@ namespace PocketConverter
                 public String convert(double X, String unitIn, String unitOut, String scale)
                 {
                    
-                    Double fromOffset = Double.Parse(getUnitValues(unitIn, scale, "offset"));
-                    Double fromRatio = Double.Parse(getUnitValues(unitIn, scale, "ratio"));
+                    Double fromOffset = Double.Parse(getUnitValues(unitIn, scale, "offset"), CultureInfo.InvariantCulture);
+                    Double fromRatio = Double.Parse(getUnitValues(unitIn, scale, "ratio"), CultureInfo.InvariantCulture);
 
-                    Double toOffset = Double.Parse(getUnitValues(unitOut, scale, "offset"));
-                    Double toRatio = Double.Parse(getUnitValues(unitOut, scale, "ratio"));
+                    Double toOffset = Double.Parse(getUnitValues(unitOut, scale, "offset"), CultureInfo.InvariantCulture);
+                    Double toRatio = Double.Parse(getUnitValues(unitOut, scale, "ratio"), CultureInfo.InvariantCulture);
 
                     String Y_symbol = getUnitValues(unitOut, scale, "symbol");
 

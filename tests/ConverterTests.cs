@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -21,10 +23,21 @@ namespace PocketConverter.Tests
             Own<Button>(page)[0].PerformClick();
             Assert.Equal("212 F", Own<TextBox>(page)[0].Text);
 
-            // A unit the scale lacks has no ratio or offset: the previous result stays.
+            // A unit the scale lacks has no ratio or offset: the previous result is cleared.
             Own<ComboBox>(page)[0].Text = "Furlong";
             Own<Button>(page)[0].PerformClick();
-            Assert.Equal("212 F", Own<TextBox>(page)[0].Text);
+            Assert.Equal("", Own<TextBox>(page)[0].Text);
+
+            // Under a comma-decimal culture the file's "1.8" is still read as 1.8.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Own<ComboBox>(page)[0].Text = "Fahrenheit";
+                Own<Button>(page)[0].PerformClick();
+                Assert.Equal("212 F", Own<TextBox>(page)[0].Text);
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
         }
 
         [Fact]
@@ -84,9 +97,6 @@ namespace PocketConverter.Tests
             }
             finally
             {
-                // The parser leaves the malformed file open; its finalizer closes it.
-                GC.Collect();
-                GC.WaitForPendingFinalizers();
                 File.WriteAllText(file, saved);
             }
         }
