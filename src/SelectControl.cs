@@ -50,7 +50,7 @@ namespace PocketConverter
             setUpUnits();
 
             // Subscribed after the initial fill, so the first scale selection notifies no one. It
-            // is also subscribed after cbScale_ParentChanged, so that handler reloads the units
+            // is also subscribed after cbScale_ReloadUnits, so that handler reloads the units
             // before listeners are called.
             cbScale.SelectedIndexChanged += new System.EventHandler(this.cbScale_SelectedIndexChanged);
 
@@ -111,7 +111,7 @@ namespace PocketConverter
 
 
             this.cbScale.Bounds = new Rectangle(8, 8, 215, 20);
-            this.cbScale.SelectedIndexChanged += new System.EventHandler(cbScale_ParentChanged);
+            this.cbScale.SelectedIndexChanged += new System.EventHandler(cbScale_ReloadUnits);
             
             this.panel.Controls.Add(this.cbScale);
        
@@ -233,7 +233,7 @@ namespace PocketConverter
 
 
         //Events
-        private void cbScale_ParentChanged(object sender, EventArgs e)
+        private void cbScale_ReloadUnits(object sender, EventArgs e)
         {
           
 
