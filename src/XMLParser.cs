@@ -29,9 +29,9 @@ namespace PocketConverter
         {
             // The executing assembly's folder (its Location) is used so that convert.xml is found
             // next to the program.
-            string NowDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            string programDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
-            XmlTextReader reader = new XmlTextReader(File.OpenText(Path.Combine(NowDir, "convert.xml")));
+            XmlTextReader reader = new XmlTextReader(File.OpenText(Path.Combine(programDir, "convert.xml")));
             // A null resolver stops the reader from fetching external DTDs or entities the file
             // refers to.
             reader.XmlResolver = null;
@@ -73,13 +73,13 @@ namespace PocketConverter
 
 
         /// <summary>
-        /// scaleNode must be a type returned by getScale. Otherwise the lookup yields null and
+        /// scale must be a type returned by getScale. Otherwise the lookup yields null and
         /// Count throws.
         /// </summary>
-        public String[] getUnits(String scaleNode)
+        public String[] getUnits(String scale)
         {
             
-            unitsNodes = (XmlNodeList)HTunits[scaleNode];
+            unitsNodes = (XmlNodeList)HTunits[scale];
             
             unitArray = new String[unitsNodes.Count];
             int counter = 0;
@@ -103,30 +103,26 @@ namespace PocketConverter
         public String getUnitValues(String unitIn, String scale, String valueType)//valuetype is the type of unit value either symbol, ratio or offset
         {
             
-                      String returnVal = "";
-            XmlNodeList scaleXKids = (XmlNodeList)HTunits[scale];
+            XmlNodeList scaleKids = (XmlNodeList)HTunits[scale];
                      
-            foreach (XmlNode scaleKidN in scaleXKids)
+            foreach (XmlNode scaleKid in scaleKids)
             {
-                 XmlAttributeCollection sKidNAtList = scaleKidN.Attributes;
-                     
-                if (scaleKidN.Attributes["name"].Value == unitIn)
+                if (scaleKid.Attributes["name"].Value == unitIn)
                 {
                          
-                XmlNodeList unitKids = scaleKidN.ChildNodes;
+                XmlNodeList unitKids = scaleKid.ChildNodes;
                  
                     foreach (XmlNode unitKid in unitKids)
                     {
                                
                         if (unitKid.LocalName == valueType)
                         {
-                            returnVal = unitKid.InnerText;
-                            return returnVal;
+                            return unitKid.InnerText;
                         }
                     }
                 }
             }
-                    return returnVal;
+                    return "";
                 
 
             }
@@ -152,10 +148,7 @@ namespace PocketConverter
 
               
                     double Y = ((X - fromOffset) / fromRatio * toRatio) + toOffset;
-                    String aString = Y.ToString("G") + " " + Y_symbol;
-                
-                    
-             return aString;
+                    return Y.ToString("G") + " " + Y_symbol;
                 }
 
                 }
