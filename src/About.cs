@@ -51,8 +51,8 @@ namespace PocketConverter
 
         public void getVersion()
         {
-            String versionAss = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            String[] ver = versionAss.Split('.');
+            String assemblyVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            String[] ver = assemblyVersion.Split('.');
 
             for (int i = 0; i <= 3; i++)
             {
