@@ -63,7 +63,6 @@ namespace PocketConverter
             tpSingle.Controls.Add(this.lbTo);
             tpSingle.Controls.Add(this.cbTo);
             tpSingle.Controls.Add(this.tbTo);
-            tpSingle.Controls.Add(this.tbTo);
             tpSingle.Controls.Add(this.btConvert);
 
 
